@@ -1,0 +1,27 @@
+using Ixdalin.MapView.Client.Models;
+using Microsoft.Rest;
+using System;
+using System.Collections.Generic;
+using System.Net.Http;
+using System.Threading;
+using System.Threading.Tasks;
+
+namespace Ixdalin.MapView.Client
+{
+    /// <inheritdoc/>
+    public class Claims : IClaims
+    {
+        private readonly MapViewClient _client;
+
+        public Claims(MapViewClient client)
+        {
+            _client = client ?? throw new ArgumentNullException(nameof(client));
+        }
+
+        /// <inheritdoc/>
+        public Task<HttpOperationResponse<AuthorizationQueryResponse>> QueryWithHttpMessagesAsync(string apiVersion = null, Dictionary<string, List<string>> customHeaders = null, CancellationToken cancellationToken = default)
+        {
+            return _client.SendAsync<AuthorizationQueryResponse>(HttpMethod.Get, "api/claims", null, apiVersion, customHeaders, cancellationToken);
+        }
+    }
+}
