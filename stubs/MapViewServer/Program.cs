@@ -45,6 +45,30 @@ namespace Ixdalin.MapView.Stub
             app.MapGet("/api/eventtypes", (string? domainId, string? eventTypeId, string? name, string? category, string? tag, int? limit, string? cursor) =>
                 Page(store.EventTypes.Where(e => Is(domainId, e.DomainId) && Is(eventTypeId, e.Id) && NameHas(name, e.Name) && Listed(category, e.Categories) && Listed(tag, e.Tags)), limit, cursor,
                     (page, next) => new EventTypeQueryResponse(page, next)));
+            app.MapGet("/api/areatypes", (string? domainId) =>
+                Json(new AreaTypeQueryResponse(store.AreaTypes.Where(t => Is(domainId, t.DomainId)).ToList())));
+            app.MapGet("/api/devicetypes", (string? domainId) =>
+                Json(new DeviceTypeQueryResponse(store.DeviceTypes.Where(t => Is(domainId, t.DomainId)).ToList())));
+            app.MapGet("/api/statetypes", (string? domainId, int? limit, string? cursor) =>
+                Page(store.StateTypes.Where(t => Is(domainId, t.DomainId)), limit, cursor,
+                    (page, next) => new StateTypeQueryResponse(page, next)));
+            app.MapGet("/api/divisions", () => Json(new DivisionQueryResponse(store.Divisions)));
+            app.MapGet("/api/threatlevels", () => Json(new ThreatLevelQueryResponse(store.ThreatLevels)));
+            app.MapGet("/api/version", () => Json(new VersionQueryResponse(store.Versions)));
+            app.MapGet("/api/discovery", () => Json(store.Discovery!));
+            app.MapGet("/api/configs", () => Json(store.Config!));
+            app.MapGet("/api/claims", (HttpRequest request) => Claims.Read(request));
+            app.MapGet("/api/photos/{credentialHolderId}", (string credentialHolderId) =>
+                store.Photos.FirstOrDefault(p => p.CredentialHolderId == credentialHolderId) is { } photo ? Json(photo) : Results.NotFound());
+            app.MapGet("/api/sceneimages", (int? sceneId) =>
+                Json(new SceneImageQueryResponse(store.SceneImages.Where(i => sceneId == null || i.SceneId == sceneId).ToList())));
+            app.MapGet("/api/scenes", () =>
+            {
+                lock (store)
+                {
+                    return Json(new SceneQueryResponse(store.Scenes.Select(s => store.CurrentScene(s.Id)!).ToList()));
+                }
+            });
 
             return app;
         }

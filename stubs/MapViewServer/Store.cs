@@ -3,6 +3,7 @@ using Ixdalin.MapView.Client.Models;
 using Newtonsoft.Json;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 
 namespace Ixdalin.MapView.Stub
 {
@@ -41,6 +42,21 @@ namespace Ixdalin.MapView.Stub
         /// </summary>
         [JsonIgnore]
         public Dictionary<int, string> SceneNodeOwners { get; } = new Dictionary<int, string>();
+
+        /// <summary>
+        /// The scene with its current nodes and image, or null when there is no such scene.
+        /// </summary>
+        public SceneInfo? CurrentScene(int id)
+        {
+            var scene = Scenes.FirstOrDefault(s => s.Id == id);
+            if (scene != null)
+            {
+                scene.SceneNodes = SceneNodes.Where(n => n.SceneId == id).ToList();
+                scene.SceneImage = SceneImages.FirstOrDefault(i => i.SceneId == id);
+            }
+
+            return scene;
+        }
 
         public static Store Load(string path)
         {
