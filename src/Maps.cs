@@ -11,8 +11,7 @@ namespace Ixdalin.MapView.Client
     public class Maps : IMaps
     {
         /// <summary>
-        /// Appended directly to BaseUri.AbsoluteUri with no separator, so the base URI needs a
-        /// trailing slash for the hub path to join correctly.
+        /// Joined to BaseUri as REST routes are, with a slash between them.
         /// </summary>
         private const string MapStreamPath = "mapstream";
         private readonly MapViewClient _client;
@@ -41,22 +40,10 @@ namespace Ixdalin.MapView.Client
                 throw new ArgumentNullException(nameof(onMapChange));
             }
 
-            HubConnection connection = new HubConnectionBuilder()
-                .WithUrl($"{_client.BaseUri.AbsoluteUri}{MapStreamPath}", options =>
-                {
-                    // The provider is checked once, when the connection is configured, so a
-                    // provider set on the client afterwards is not used by this connection.
-                    if (_client.AccessTokenProvider != null)
-                    {
-                        options.AccessTokenProvider = () => _client.AccessTokenProvider.GetAccessTokenAsync();
-                    }
-                })
-                .Build();
+            HubConnection connection = _client.CreateHubConnection(MapStreamPath);
 
-            // The connection starts before the Closed handler and hub methods are attached, so a
-            // close or message arriving in that window is not reported.
-            await connection.StartAsync(cancellationToken).ConfigureAwait(false);
-
+            // The Closed handler and hub methods are attached before the connection starts, so no
+            // close or message is missed.
             if (onClosed != null)
             {
                 connection.Closed += onClosed;
@@ -97,6 +84,8 @@ namespace Ixdalin.MapView.Client
                         (parameters) => OnSceneImageInfoChange(parameters, operation)));
             }
 
+            await connection.StartAsync(cancellationToken).ConfigureAwait(false);
+
             // Disposing detaches the handlers first and then disposes the connection; the returned
             // task is the connection's disposal.
             return new MapChangeSubscription(() =>
@@ -113,9 +102,8 @@ namespace Ixdalin.MapView.Client
             // not fault the connection.
             async Task OnSceneInfoChange(object[] parameters, MapChangeAction changeAction)
             {
-                // A single-element array passes this check and reaches parameters[1], which then
-                // throws IndexOutOfRangeException.
-                if (parameters == null || parameters.Length == 0)
+                // Both the entity and the context are required.
+                if (parameters == null || parameters.Length < 2)
                 {
                     return;
                 }
@@ -146,7 +134,7 @@ namespace Ixdalin.MapView.Client
             // Same shape as OnSceneInfoChange, for scene node entities.
             async Task OnSceneNodeInfoChange(object[] parameters, MapChangeAction changeAction)
             {
-                if (parameters == null || parameters.Length == 0)
+                if (parameters == null || parameters.Length < 2)
                 {
                     return;
                 }
@@ -176,7 +164,7 @@ namespace Ixdalin.MapView.Client
             // Same shape as OnSceneInfoChange, for scene image entities.
             async Task OnSceneImageInfoChange(object[] parameters, MapChangeAction changeAction)
             {
-                if (parameters == null || parameters.Length == 0)
+                if (parameters == null || parameters.Length < 2)
                 {
                     return;
                 }

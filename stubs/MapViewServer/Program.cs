@@ -30,8 +30,13 @@ namespace Ixdalin.MapView.Stub
             var builder = WebApplication.CreateBuilder(args);
             var store = Store.Load(builder.Configuration["data"] ?? Path.Combine(AppContext.BaseDirectory, "data.json"));
             builder.Services.AddSingleton(store);
+            builder.Services.AddSingleton<AccessEventFilters>();
             builder.Services.AddSignalR();
             var app = builder.Build();
+            app.MapHub<MapHub>("/mapstream");
+            app.MapHub<StateHub>("/statestream");
+            app.MapHub<AccessEventHub>("/accesseventstream");
+            SceneNodeRoutes.Map(app, store);
 
             app.MapGet("/api/areas", (string? domainId, string? areaTypeId, int? limit, string? cursor) =>
                 Page(store.Areas.Where(a => Is(domainId, a.DomainId) && Is(areaTypeId, a.AreaTypeId)), limit, cursor,
