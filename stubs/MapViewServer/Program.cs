@@ -37,6 +37,7 @@ namespace Ixdalin.MapView.Stub
             app.MapHub<StateHub>("/statestream");
             app.MapHub<AccessEventHub>("/accesseventstream");
             SceneNodeRoutes.Map(app, store);
+            CommandRoutes.Map(app, store);
 
             app.MapGet("/api/areas", (string? domainId, string? areaTypeId, int? limit, string? cursor) =>
                 Page(store.Areas.Where(a => Is(domainId, a.DomainId) && Is(areaTypeId, a.AreaTypeId)), limit, cursor,
