@@ -14,18 +14,16 @@ namespace Ixdalin.MapView.Client.Tests
     /// <summary>
     /// The paged queries against a store holding more than one page of each kind.
     /// </summary>
-    public class QueryTests : IAsyncLifetime
+    public class QueryTests : StandInTests
     {
         private const int Count = MapViewConstants.QueryLimit + 30;
-        private StandIn _standIn;
-        private IMapViewClient _client;
 
-        public async Task InitializeAsync()
+        protected override Store CreateStore()
         {
             var numbers = Enumerable.Range(0, Count).ToList();
             string Type(int i) => i % 3 == 0 ? "type-a" : "type-b";
             string Name(int i) => i % 10 == 0 ? $"North Item {i}" : $"Item {i}";
-            var store = new Store
+            return new Store
             {
                 Areas = numbers.Select(i => new Area($"area-{i}", "SITE1", Name(i), areaTypeId: Type(i)))
                     .Append(new Area("area-other", "SITE2", "Other")).ToList(),
@@ -36,58 +34,50 @@ namespace Ixdalin.MapView.Client.Tests
                 EventTypes = numbers.Select(i => new EventType($"event-{i}", "SITE1", Name(i), tags: new List<string> { Type(i) }))
                     .Append(new EventType("event-other", "SITE2", "Other")).ToList(),
             };
-            _standIn = await StandIn.StartAsync(store);
-            _client = await _standIn.ClientAsync();
-        }
-
-        public async Task DisposeAsync()
-        {
-            _client.Dispose();
-            await _standIn.DisposeAsync();
         }
 
         [Fact]
         public async Task QueryAllFollowsTheCursorThroughEveryPage()
         {
             var expected = Enumerable.Range(0, Count).ToList();
-            Assert.Equal(expected.Select(i => $"area-{i}"), (await _client.Areas.QueryAllAsync("SITE1")).Select(a => a.Id));
-            Assert.Equal(expected.Select(i => $"device-{i}"), (await _client.Devices.QueryAllAsync("SITE1")).Select(d => d.Id));
-            Assert.Equal(expected.Select(i => $"command-{i}"), (await _client.CommandTypes.QueryAllAsync("SITE1")).Select(c => c.Id));
-            Assert.Equal(expected.Select(i => $"event-{i}"), (await _client.EventTypes.QueryAllAsync("SITE1")).Select(e => e.Id));
+            Assert.Equal(expected.Select(i => $"area-{i}"), (await Client.Areas.QueryAllAsync("SITE1")).Select(a => a.Id));
+            Assert.Equal(expected.Select(i => $"device-{i}"), (await Client.Devices.QueryAllAsync("SITE1")).Select(d => d.Id));
+            Assert.Equal(expected.Select(i => $"command-{i}"), (await Client.CommandTypes.QueryAllAsync("SITE1")).Select(c => c.Id));
+            Assert.Equal(expected.Select(i => $"event-{i}"), (await Client.EventTypes.QueryAllAsync("SITE1")).Select(e => e.Id));
         }
 
         [Fact]
         public async Task FiltersNarrowTheResult()
         {
-            var areas = await _client.Areas.QueryAllAsync("SITE1", areaTypeId: "type-a");
+            var areas = await Client.Areas.QueryAllAsync("SITE1", areaTypeId: "type-a");
             Assert.Equal(Count / 3 + 1, areas.Count());
             Assert.All(areas, a => Assert.Equal("type-a", a.AreaTypeId));
 
-            var devices = await _client.Devices.QueryAllAsync("SITE1", name: "north");
+            var devices = await Client.Devices.QueryAllAsync("SITE1", name: "north");
             Assert.Equal(Count / 10, devices.Count());
             Assert.All(devices, d => Assert.StartsWith("North", d.Name));
 
-            var commandTypes = await _client.CommandTypes.QueryAllAsync("SITE1", tag: "type-a");
+            var commandTypes = await Client.CommandTypes.QueryAllAsync("SITE1", tag: "type-a");
             Assert.All(commandTypes, c => Assert.Contains("type-a", c.Tags));
             Assert.Equal(Count / 3 + 1, commandTypes.Count());
-            Assert.Equal("command-7", Assert.Single(await _client.CommandTypes.QueryAllAsync("SITE1", cmdTypeId: "command-7")).Id);
+            Assert.Equal("command-7", Assert.Single(await Client.CommandTypes.QueryAllAsync("SITE1", cmdTypeId: "command-7")).Id);
 
-            Assert.Equal("event-4", Assert.Single(await _client.EventTypes.QueryAllAsync("SITE1", eventTypeId: "event-4")).Id);
+            Assert.Equal("event-4", Assert.Single(await Client.EventTypes.QueryAllAsync("SITE1", eventTypeId: "event-4")).Id);
         }
 
         [Fact]
         public async Task QueryAllRejectsAnEmptyDomain()
         {
-            await Assert.ThrowsAsync<ArgumentNullException>(() => _client.Areas.QueryAllAsync(""));
-            await Assert.ThrowsAsync<ArgumentNullException>(() => _client.Devices.QueryAllAsync(null));
-            await Assert.ThrowsAsync<ArgumentNullException>(() => _client.CommandTypes.QueryAllAsync(""));
-            await Assert.ThrowsAsync<ArgumentNullException>(() => _client.EventTypes.QueryAllAsync(""));
+            await Assert.ThrowsAsync<ArgumentNullException>(() => Client.Areas.QueryAllAsync(""));
+            await Assert.ThrowsAsync<ArgumentNullException>(() => Client.Devices.QueryAllAsync(null));
+            await Assert.ThrowsAsync<ArgumentNullException>(() => Client.CommandTypes.QueryAllAsync(""));
+            await Assert.ThrowsAsync<ArgumentNullException>(() => Client.EventTypes.QueryAllAsync(""));
         }
 
         [Fact]
         public async Task AnUnreadableCursorSurfacesAsItsStatus()
         {
-            var error = await Assert.ThrowsAsync<HttpOperationException>(() => _client.Devices.QueryAsync(domainId: "SITE1", cursor: "not-a-position"));
+            var error = await Assert.ThrowsAsync<HttpOperationException>(() => Client.Devices.QueryAsync(domainId: "SITE1", cursor: "not-a-position"));
             Assert.Equal(HttpStatusCode.BadRequest, error.Response.StatusCode);
         }
     }

@@ -14,23 +14,8 @@ namespace Ixdalin.MapView.Client.Tests
     /// <summary>
     /// Scene nodes through SceneNodesExtensions, and their changes on the map stream.
     /// </summary>
-    public class SceneNodeTests : IAsyncLifetime
+    public class SceneNodeTests : StandInTests
     {
-        private StandIn _standIn;
-        private IMapViewClient _client;
-
-        public async Task InitializeAsync()
-        {
-            _standIn = await StandIn.StartAsync();
-            _client = await _standIn.ClientAsync();
-        }
-
-        public async Task DisposeAsync()
-        {
-            _client.Dispose();
-            await _standIn.DisposeAsync();
-        }
-
         private static SceneNodeInfo NewNode(string name = "Side Door")
         {
             return new SceneNodeInfo(0, 1, "door-2", "access", name, jsonProperties: "{\"x\":5}");
@@ -39,39 +24,39 @@ namespace Ixdalin.MapView.Client.Tests
         [Fact]
         public async Task NodesGoThroughCreateGetQueryUpdateAndDelete()
         {
-            var created = await _client.SceneNodes.CreateAsync(_client.Id, NewNode());
+            var created = await Client.SceneNodes.CreateAsync(Client.Id, NewNode());
             Assert.Equal(3, created.Id);
-            Assert.Equal("Side Door", (await _client.SceneNodes.GetAsync(created.Id)).Name);
-            Assert.Equal(new[] { 1, 2, 3 }, (await _client.SceneNodes.QueryAsync(sceneId: 1)).SceneNodes.Select(n => n.Id));
+            Assert.Equal("Side Door", (await Client.SceneNodes.GetAsync(created.Id)).Name);
+            Assert.Equal(new[] { 1, 2, 3 }, (await Client.SceneNodes.QueryAsync(sceneId: 1)).SceneNodes.Select(n => n.Id));
 
-            var updated = await _client.SceneNodes.UpdateAsync(created.Id, _client.Id, NewNode("Store Door"));
-            Assert.Equal("Store Door", _client.SceneNodes.Get(created.Id).Name);
+            var updated = await Client.SceneNodes.UpdateAsync(created.Id, Client.Id, NewNode("Store Door"));
+            Assert.Equal("Store Door", Client.SceneNodes.Get(created.Id).Name);
             Assert.Equal(created.Id, updated.Id);
 
-            await _client.SceneNodes.DeleteAsync(created.Id, _client.Id);
-            var error = await Assert.ThrowsAsync<HttpOperationException>(() => _client.SceneNodes.GetAsync(created.Id));
+            await Client.SceneNodes.DeleteAsync(created.Id, Client.Id);
+            var error = await Assert.ThrowsAsync<HttpOperationException>(() => Client.SceneNodes.GetAsync(created.Id));
             Assert.Equal(HttpStatusCode.NotFound, error.Response.StatusCode);
         }
 
         [Fact]
         public async Task OnlyTheCreatorMayChangeANode()
         {
-            var created = await _client.SceneNodes.CreateAsync(_client.Id, NewNode());
-            using var other = await _standIn.ClientAsync();
+            var created = await Client.SceneNodes.CreateAsync(Client.Id, NewNode());
+            using var other = await Server.ClientAsync();
 
             var update = await Assert.ThrowsAsync<HttpOperationException>(() => other.SceneNodes.UpdateAsync(created.Id, other.Id, NewNode("Taken")));
             var delete = await Assert.ThrowsAsync<HttpOperationException>(() => other.SceneNodes.DeleteAsync(created.Id, other.Id));
 
             Assert.Equal(HttpStatusCode.Forbidden, update.Response.StatusCode);
             Assert.Equal(HttpStatusCode.Forbidden, delete.Response.StatusCode);
-            Assert.Equal("Side Door", (await _client.SceneNodes.GetAsync(created.Id)).Name);
+            Assert.Equal("Side Door", (await Client.SceneNodes.GetAsync(created.Id)).Name);
         }
 
         [Fact]
         public async Task ANodeWithoutANameIsRefusedBeforeAnyRequest()
         {
-            _client.BaseUri = new Uri("http://127.0.0.1:1/");
-            var error = await Assert.ThrowsAsync<ValidationException>(() => _client.SceneNodes.CreateAsync(_client.Id, NewNode(null)));
+            Client.BaseUri = new Uri("http://127.0.0.1:1/");
+            var error = await Assert.ThrowsAsync<ValidationException>(() => Client.SceneNodes.CreateAsync(Client.Id, NewNode(null)));
             Assert.Equal("Name", error.Target);
         }
 
@@ -79,11 +64,11 @@ namespace Ixdalin.MapView.Client.Tests
         public async Task TheMapStreamReportsEachNodeChangeThenItsScene()
         {
             var received = Channel.CreateUnbounded<MapChangeNotification>();
-            var subscription = await _client.Maps.SubscribeAsync(n => received.Writer.WriteAsync(n).AsTask(), _ => Task.CompletedTask, CancellationToken.None);
+            var subscription = await Client.Maps.SubscribeAsync(n => received.Writer.WriteAsync(n).AsTask(), _ => Task.CompletedTask, CancellationToken.None);
 
-            var node = await _client.SceneNodes.CreateAsync(_client.Id, NewNode());
-            await _client.SceneNodes.UpdateAsync(node.Id, _client.Id, NewNode("Store Door"));
-            await _client.SceneNodes.DeleteAsync(node.Id, _client.Id);
+            var node = await Client.SceneNodes.CreateAsync(Client.Id, NewNode());
+            await Client.SceneNodes.UpdateAsync(node.Id, Client.Id, NewNode("Store Door"));
+            await Client.SceneNodes.DeleteAsync(node.Id, Client.Id);
 
             using var timeout = new CancellationTokenSource(TimeSpan.FromSeconds(10));
             var changes = new List<MapChangeNotification>();
@@ -95,13 +80,13 @@ namespace Ixdalin.MapView.Client.Tests
             Assert.Equal(
                 new[] { MapChangeAction.Added, MapChangeAction.Modified, MapChangeAction.Modified, MapChangeAction.Modified, MapChangeAction.Removed, MapChangeAction.Modified },
                 changes.Select(c => c.Action));
-            Assert.All(changes, c => Assert.Equal(_client.Id, c.Context["clientIdentifier"]));
+            Assert.All(changes, c => Assert.Equal(Client.Id, c.Context["clientIdentifier"]));
             Assert.Equal("Store Door", Assert.IsType<SceneNodeInfo>(changes[2].Entity).Name);
             Assert.Contains(Assert.IsType<SceneInfo>(changes[1].Entity).SceneNodes, n => n.Id == node.Id);
             Assert.DoesNotContain(Assert.IsType<SceneInfo>(changes[5].Entity).SceneNodes, n => n.Id == node.Id);
 
             await subscription.DisposeAsync();
-            await _client.SceneNodes.CreateAsync(_client.Id, NewNode());
+            await Client.SceneNodes.CreateAsync(Client.Id, NewNode());
             await Task.Delay(300);
             Assert.False(received.Reader.TryRead(out _));
         }
@@ -110,10 +95,10 @@ namespace Ixdalin.MapView.Client.Tests
         public async Task TheMapStreamReportsItsClosing()
         {
             var closed = new TaskCompletionSource<Exception>();
-            await _client.Maps.SubscribeAsync(_ => Task.CompletedTask, e => { closed.TrySetResult(e); return Task.CompletedTask; }, CancellationToken.None);
+            await Client.Maps.SubscribeAsync(_ => Task.CompletedTask, e => { closed.TrySetResult(e); return Task.CompletedTask; }, CancellationToken.None);
 
-            var host = _standIn;
-            _standIn = await StandIn.StartAsync();
+            var host = Server;
+            Server = await StandIn.StartAsync();
             await host.DisposeAsync();
 
             Assert.Same(closed.Task, await Task.WhenAny(closed.Task, Task.Delay(TimeSpan.FromSeconds(10))));

@@ -7,6 +7,7 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using System.Threading.Tasks;
+using Xunit;
 
 namespace Ixdalin.MapView.Client.Tests
 {
@@ -72,6 +73,33 @@ namespace Ixdalin.MapView.Client.Tests
         public ValueTask DisposeAsync()
         {
             return _app.DisposeAsync();
+        }
+    }
+
+    /// <summary>
+    /// Starts a stand-in, and a client for it, for each test.
+    /// </summary>
+    public abstract class StandInTests : IAsyncLifetime
+    {
+        protected StandIn Server { get; set; }
+
+        protected IMapViewClient Client { get; private set; }
+
+        /// <summary>
+        /// The store to start on; null starts on data.json.
+        /// </summary>
+        protected virtual Store CreateStore() => null;
+
+        public async Task InitializeAsync()
+        {
+            Server = await StandIn.StartAsync(CreateStore());
+            Client = await Server.ClientAsync();
+        }
+
+        public async Task DisposeAsync()
+        {
+            Client.Dispose();
+            await Server.DisposeAsync();
         }
     }
 }
