@@ -29,7 +29,6 @@ namespace Ixdalin.MapView.Stub
         {
             var builder = WebApplication.CreateBuilder(args);
             var store = Store.Load(builder.Configuration["data"] ?? Path.Combine(AppContext.BaseDirectory, "data.json"));
-            builder.Services.AddSingleton(store);
             builder.Services.AddSingleton<AccessEventFilters>();
             builder.Services.AddSignalR();
             var app = builder.Build();
