@@ -150,7 +150,8 @@ namespace Ixdalin.MapView.Client
 
         /// <summary>
         /// Opens a hub connection that forwards one hub method to the handler; the handlers are
-        /// attached before the connection starts, so no early message is lost.
+        /// attached before the connection starts, so no early message is lost; a connection that
+        /// fails to start is disposed.
         /// </summary>
         internal async Task<HubConnection> ConnectAsync<T>(string path, string methodName, Func<T, Task> handler, Func<Exception, Task> onClosed, CancellationToken cancellationToken)
         {
@@ -166,7 +167,16 @@ namespace Ixdalin.MapView.Client
             }
 
             connection.On(methodName, handler);
-            await connection.StartAsync(cancellationToken).ConfigureAwait(false);
+            try
+            {
+                await connection.StartAsync(cancellationToken).ConfigureAwait(false);
+            }
+            catch
+            {
+                await connection.DisposeAsync().ConfigureAwait(false);
+                throw;
+            }
+
             return connection;
         }
 
