@@ -37,7 +37,7 @@ namespace Ixdalin.MapView.Client.Extensions
 
             do
             {
-                var resp = await client.QueryAsync(domainId, areaTypeId, 100, cursor, cancellationToken: cancellationToken);
+                var resp = await client.QueryAsync(domainId, areaTypeId, MapViewConstants.QueryLimit, cursor, cancellationToken: cancellationToken);
                 results.AddRange(resp.Results);
                 cursor = resp.NextCursor;
 

@@ -41,7 +41,7 @@ namespace Ixdalin.MapView.Client.Extensions
 
             do
             {
-                var resp = await client.QueryAsync(cmdTypeId: cmdTypeId, domainId: domainId, name: name, tag: tag, limit: 100, cursor: cursor, cancellationToken: cancellationToken);
+                var resp = await client.QueryAsync(cmdTypeId: cmdTypeId, domainId: domainId, name: name, tag: tag, limit: MapViewConstants.QueryLimit, cursor: cursor, cancellationToken: cancellationToken);
                 results.AddRange(resp.Results);
                 cursor = resp.NextCursor;
 

@@ -39,7 +39,7 @@ namespace Ixdalin.MapView.Client.Extensions
 
             do
             {
-                var resp = await client.QueryAsync(domainId, eventTypeId, name, limit: 100, cursor: cursor, cancellationToken: cancellationToken);
+                var resp = await client.QueryAsync(domainId, eventTypeId, name, limit: MapViewConstants.QueryLimit, cursor: cursor, cancellationToken: cancellationToken);
                 results.AddRange(resp.Results);
                 cursor = resp.NextCursor;
 
