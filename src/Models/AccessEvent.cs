@@ -163,7 +163,7 @@ namespace Ixdalin.MapView.Client.Models
         internal static string ToSerializedValue(this AccessEventCategory? value)
         {
             // A null category serializes to null instead of throwing.
-            return value == null ? (string)null : value.Value.ToSerializedValue();
+            return value == null ? null : value.Value.ToSerializedValue();
         }
 
         /// <summary>
