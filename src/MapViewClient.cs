@@ -150,8 +150,7 @@ namespace Ixdalin.MapView.Client
 
         /// <summary>
         /// Opens a hub connection that forwards one hub method to the handler; the handlers are
-        /// attached before the connection starts, so no early message is lost; a connection that
-        /// fails to start is disposed.
+        /// attached before the connection starts, so no early message is lost.
         /// </summary>
         internal async Task<HubConnection> ConnectAsync<T>(string path, string methodName, Func<T, Task> handler, Func<Exception, Task> onClosed, CancellationToken cancellationToken)
         {
@@ -167,6 +166,15 @@ namespace Ixdalin.MapView.Client
             }
 
             connection.On(methodName, handler);
+            await StartOrDisposeAsync(connection, cancellationToken).ConfigureAwait(false);
+            return connection;
+        }
+
+        /// <summary>
+        /// Starts the connection; one that fails to start is disposed, since nothing owns it.
+        /// </summary>
+        internal static async Task StartOrDisposeAsync(HubConnection connection, CancellationToken cancellationToken)
+        {
             try
             {
                 await connection.StartAsync(cancellationToken).ConfigureAwait(false);
@@ -176,8 +184,6 @@ namespace Ixdalin.MapView.Client
                 await connection.DisposeAsync().ConfigureAwait(false);
                 throw;
             }
-
-            return connection;
         }
 
         /// <summary>

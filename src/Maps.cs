@@ -84,16 +84,7 @@ namespace Ixdalin.MapView.Client
                         (parameters) => OnSceneImageInfoChange(parameters, operation)));
             }
 
-            // A connection that fails to start is disposed here, since no subscription owns it.
-            try
-            {
-                await connection.StartAsync(cancellationToken).ConfigureAwait(false);
-            }
-            catch
-            {
-                await connection.DisposeAsync().ConfigureAwait(false);
-                throw;
-            }
+            await MapViewClient.StartOrDisposeAsync(connection, cancellationToken).ConfigureAwait(false);
 
             // Disposing detaches the handlers first and then disposes the connection; the returned
             // task is the connection's disposal.
